@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Records which side of this trigger a fighter entered from, for turning the black fighter.
+/// </summary>
+public class blakSight3 : MonoBehaviour {
+    public static bool ban = false;
+    public static bool ban1 = false;
+
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene")
+        {
+            // Unlike the white version, entering sets one flag without clearing the other, so both
+            // can be true at once.
+            if (col.gameObject.transform.position.x < transform.position.x)
+            {
+                //trai
+                ban = true;
+            }
+            else
+            {
+                ban1 = true;
+            }
+        }
+    }
+
+    private void OnTriggerExit2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene")
+        {
+            // Only a fighter leaving on the left side clears both flags.
+            if (col.gameObject.transform.position.x < transform.position.x)
+            {
+                ban = false;
+                ban1 = false;
+            }
+        }
+    }
+}
