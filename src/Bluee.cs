@@ -112,8 +112,8 @@ public class Bluee : MonoBehaviour {
 			Rankingg.DeadBlu++;
 			SoDeath = 0;
 			Mau = 5;
-			// Resets the orange sight flag, not BluSight1, after respawn.
-			OrangSight1.ban = false;
+			// Clears blue's own sight flag so it does not fire at once after respawn.
+			BluSight1.ban = false;
 		}
 		sightTrc = BluSight1.ban;
 		//checkground

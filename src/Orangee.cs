@@ -123,9 +123,8 @@ public class Orangee : MonoBehaviour {
 			Rankingg.DeadOra++;
 			SoDeath = 0;
 			Mau = 5;
-			// Clears the green sight flag, not the orange one, so OrangSight1 can still report a
-			// target after respawn.
-			greenSigh1.ban = false;
+			// Clears orange's own sight flag so it does not fire at once after respawn.
+			OrangSight1.ban = false;
 		}
 
 

@@ -11,15 +11,17 @@ public class blakSight3 : MonoBehaviour {
     {
         if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene")
         {
-            // Unlike the white version, entering sets one flag without clearing the other, so both
-            // can be true at once.
+            // Left of this trigger sets ban and clears ban1; level or to the right does the
+            // reverse, so at most one is set.
             if (col.gameObject.transform.position.x < transform.position.x)
             {
                 //trai
                 ban = true;
+                ban1 = false;
             }
             else
             {
+                ban = false;
                 ban1 = true;
             }
         }

@@ -1,6 +1,5 @@
-using System;
+using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -17,39 +16,30 @@ public class ScoreboardTests
     public void EachRowShowsItsColourKillsDeathsAndPoints()
     {
         SceneManager.Clear();
-        var rows = new (Type script, string colour, string kills, string deaths)[]
+        var rows = new (string colour, string kills, string deaths)[]
         {
-            (typeof(RedScore), "RED", "killRed", "DeadRed"),
-            (typeof(GrenScore), "GREEN", "killGren", "DeadGren"),
-            (typeof(whiteScore), "WHITe", "killWhite", "DeadWhite"),
-            (typeof(blakScore), "BLACK", "killBlak", "DeadBlak"),
-            (typeof(OranScore), "ORANGE", "killOra", "DeadOra"),
-            (typeof(bluScore), "BLUE", "killBlu", "DeadBlu"),
-            (typeof(YeScore), "YELLOW", "killYelo", "DeadYelo"),
-            (typeof(timScore), "PURPLE", "killTim", "DeadTim"),
-            (typeof(XaScore), "INDIGO", "killXanh", "DeadXanh"),
-            (typeof(DOScore), "DARK RED", "killDo", "DeadDo"),
+            ("RED", "killRed", "DeadRed"),
+            ("GREEN", "killGren", "DeadGren"),
+            ("WHITe", "killWhite", "DeadWhite"),
+            ("BLACK", "killBlak", "DeadBlak"),
+            ("ORANGE", "killOra", "DeadOra"),
+            ("BLUE", "killBlu", "DeadBlu"),
+            ("YELLOW", "killYelo", "DeadYelo"),
+            ("PURPLE", "killTim", "DeadTim"),
+            ("INDIGO", "killXanh", "DeadXanh"),
+            ("DARK RED", "killDo", "DeadDo"),
         };
-        var shown = rows.Select(row => Row(row.script)).ToList();
+        List<GameObject> shown = Arena.Scoreboard();
         for (int i = 0; i < rows.Length; i++)
         {
             typeof(Rankingg).GetField(rows[i].kills).SetValue(null, i);
             typeof(Rankingg).GetField(rows[i].deaths).SetValue(null, 3);
         }
 
-        SceneManager.Step(0.02f);
+        SceneManager.Step(Arena.Step);
 
         for (int i = 0; i < rows.Length; i++)
             Assert.Equal(new[] { " " + rows[i].colour, " " + i, " 3", " " + (10 * i - 15) },
                 shown[i].transform.GetComponentsInChildren<Text>().Select(text => text.text));
-    }
-
-    static GameObject Row(Type script)
-    {
-        var row = new GameObject(script.Name);
-        row.AddComponent(script);
-        for (int i = 0; i < 4; i++)
-            new GameObject("text").AddComponent<Text>().transform.parent = row.transform;
-        return row;
     }
 }

@@ -72,8 +72,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetFloat(string name, float value) => parameters[name] = value;
-        public bool GetBool(string name) => (bool)parameters[name];
-        public float GetFloat(string name) => (float)parameters[name];
     }
 
     /// <summary>
