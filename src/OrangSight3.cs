@@ -32,13 +32,9 @@ public class OrangSight3 : MonoBehaviour {
     {
         if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene")
         {
-            // Only a fighter leaving on the left side clears the flags; leaving on the right keeps
-            // ban1 set.
-            if (col.gameObject.transform.position.x < transform.position.x)
-            {
-                ban = false;
-                ban1 = false;
-            }
+            // A fighter leaving on either side clears both flags.
+            ban = false;
+            ban1 = false;
         }
     }
 }

@@ -150,15 +150,14 @@ public class Orangee : MonoBehaviour {
         if (OrangSight3.ban1) {
 			StartCoroutine (Xoay ());
 		}
-        // Crossing either patrol bound flips speed; it flips again every frame while still
-        // outside, so it can flip back.
+        // Past either patrol bound, speed points back toward the other one.
         if (transform.position.x >spa[0].transform.position.x) 
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
         if (transform.position.x <spa[1].transform.position.x) 
         {
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         }
         if (sightTrc == true) 
         {

@@ -178,13 +178,12 @@ public class TimAI : MonoBehaviour {
             StartCoroutine(Xoay());
         }
 
-        // Past either patrol bound the direction flips; while still past it, it flips again every
-        // frame, so it can jitter at the edge.
+        // Past either patrol bound, speed points back toward the other one.
         if (transform.position.x > spa[0].transform.position.x) {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
         if (transform.position.x < spa[1].transform.position.x) {
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         }
 
         if (sightTrc) {

@@ -22,16 +22,13 @@ public class YelSight3 : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Only a left-side exit clears the flags; a right-side exit leaves ban1 set.
+	/// Leaving on either side clears both flags.
 	/// </summary>
 	private void OnTriggerExit2D(Collider2D col)
 	{
 		if (col.gameObject.tag=="pla"|| col.gameObject.tag=="ene") {
-			if (col.gameObject.transform.position.x< transform.position.x) {
-				ban = false;
-				ban1 = false;
-
-			}
+			ban = false;
+			ban1 = false;
 		}
 	}
 }

@@ -136,14 +136,14 @@ public class Yeloww : MonoBehaviour {
 		if (YelSight3.ban1) {
 			StartCoroutine (Xoay ());
 		}
-		// Flips speed every frame while past a bound, so it can oscillate.
+		// Past either bound, speed points back toward the other one.
 		if (transform.position.x >spa[0].transform.position.x) 
 		{
-			speed = -speed;
+			speed = -Mathf.Abs(speed);
 		}
 		if (transform.position.x <spa[1].transform.position.x) 
 		{
-			speed = -speed;
+			speed = Mathf.Abs(speed);
 		}
 		if (sightTrc == true) 
 		{

@@ -31,12 +31,9 @@ public class blakSight3 : MonoBehaviour {
     {
         if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene")
         {
-            // Only a fighter leaving on the left side clears both flags.
-            if (col.gameObject.transform.position.x < transform.position.x)
-            {
-                ban = false;
-                ban1 = false;
-            }
+            // A fighter leaving on either side clears both flags.
+            ban = false;
+            ban1 = false;
         }
     }
 }

@@ -159,14 +159,14 @@ public class blakc : MonoBehaviour {
         {
             StartCoroutine(Xoay());
         }
-        // Reverses direction past either bound; beyond a bound the sign flips every frame.
+        // Past either bound, speed points back toward the other one.
         if (transform.position.x > spa[0].transform.position.x)
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
         if (transform.position.x < spa[1].transform.position.x)
         {
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         }
 
         // The shot timer only runs while a target is seen; a roll of 1 to 4 moves forward on 1 and

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Records the side an opponent entered from: ban when it is left of this trigger, ban1 when right.
-/// Exit clears both only for the left side.
+/// Exit on either side clears both.
 /// </summary>
 public class greenSight3 : MonoBehaviour {
 
@@ -32,11 +32,8 @@ public class greenSight3 : MonoBehaviour {
 		if (col.gameObject.tag == "pla"|| col.gameObject.tag == "ene"){
 			
 			
-			if (col .gameObject .transform .position .x < transform .position .x ){
-				ban = false ;
-				ban1 =false ;		
-				
-			}
+			ban = false ;
+			ban1 =false ;		
 		}
 	}
 }

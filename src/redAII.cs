@@ -134,12 +134,12 @@ public class redAII : MonoBehaviour {
 			StartCoroutine (Xoay11());	}
 		if (redSight3.ban1 == true ){
 			StartCoroutine (Xoay());	}
-		// Passing a patrol point flips speed. It flips every frame while past it, so spa[0] must
-		// lie to the right of spa[1].
+		// Past a patrol point, speed points back toward the other one, so spa[0] must lie to the
+		// right of spa[1].
 		if (	transform .position .x>spa[0].transform .position .x){
-			speed =-speed ;	}
+			speed =-Mathf.Abs(speed) ;	}
 		if (	transform .position .x<spa[1].transform .position .x){
-			speed =-speed ;	}
+			speed =Mathf.Abs(speed) ;	}
 		
 		// While an opponent is in sight, the shot timer runs down and movement jitters. l is 1 to
 		// 4: 1 moves with speed, 4 against it, and 2 or 3 keep the velocity.

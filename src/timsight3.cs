@@ -27,12 +27,9 @@ public class timsight3 : MonoBehaviour {
     void OnTriggerExit2D(Collider2D col) {
 
         if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene") {
-            // Exit only clears the flags for a target leaving on the left; a right-side exit
-            // leaves ban1 set.
-            if (col.gameObject.transform.position.x < transform.position.x) {
-                ban = false;
-                ban1 = false;
-            }
+            // A target leaving on either side clears both flags.
+            ban = false;
+            ban1 = false;
         }
     }
 }

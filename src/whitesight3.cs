@@ -39,13 +39,9 @@ public class whitesight3 : MonoBehaviour {
     {
         if (col.gameObject.tag == "pla" || col.gameObject.tag == "ene")
         {
-            // Only a fighter leaving on the left side clears the flags, so one that leaves on the
-            // right keeps ban1 set.
-            if (col.gameObject.transform.position.x < transform.position.x)
-            {
-                ban = false;
-                ban1 = false;
-            }
+            // A fighter leaving on either side clears both flags.
+            ban = false;
+            ban1 = false;
         }
     }
 }

@@ -160,15 +160,14 @@ public class whitte : MonoBehaviour {
         {
             StartCoroutine(Xoay());
         }
-        // Reverses direction past either bound; while it stays beyond a bound the sign flips every
-        // frame.
+        // Past either bound, speed points back toward the other one.
         if(transform.position.x > spa[0].transform.position.x)
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
         if (transform.position.x < spa[1].transform.position.x)
         {
-            speed = -speed;
+            speed = Mathf.Abs(speed);
         }
 
         // The shot timer only counts down while a fighter is in sight; the random roll of 1 to 4

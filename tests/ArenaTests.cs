@@ -180,7 +180,7 @@ public class ArenaTests
         }
 
         Assert.Equal((false, true), Sides(centre + 0.5f));
-        Assert.Equal((false, true), Sides(centre + 10));
+        Assert.Equal((false, false), Sides(centre + 10));
         Assert.Equal((true, false), Sides(centre - 0.5f));
         Assert.Equal((false, false), Sides(centre - 10));
     }
@@ -203,11 +203,19 @@ public class ArenaTests
         SceneManager.Step(Arena.Step);
         Assert.Equal(5f, body.GetComponent<Rigidbody2D>().velocity.y);
         Assert.Equal(-2f, (float)fighter.speed);
+        SceneManager.Step(Arena.Step);
+        Assert.Equal(-2f, (float)fighter.speed);
 
         Arena.Run(0.4f);
         Assert.Equal(1f, body.transform.localScale.x);
         Arena.Run(0.1f);
         Assert.Equal(-1f, body.transform.localScale.x);
+
+        Child(body, "spa0").position = new Vector3(body.transform.position.x + 1, 0);
+        Child(body, "spa1").position = new Vector3(body.transform.position.x + 0.5f, 0);
+        SceneManager.Step(Arena.Step);
+        SceneManager.Step(Arena.Step);
+        Assert.Equal(2f, (float)fighter.speed);
     }
 
     static (string colour, Type fighter, Type sight1, Type sight3, string bullet) Kind(string colour) =>
