@@ -121,9 +121,9 @@ public class Bluee : MonoBehaviour {
 		{
 			doubleJump = false;
 		}
-		ground =(bool) Physics2D.OverlapCircle(cekk.transform.position, Gr, las);
-		sightCan =(bool) Physics2D.Linecast(staTrc.transform.position,cann.transform.position,mascan);
-		sightSauCan =(bool) Physics2D.Linecast(staS.transform.position,cannS.transform.position,mascan);
+		ground = Physics2D.OverlapCircle(cekk.transform.position, Gr, las);
+		sightCan = Physics2D.Linecast(staTrc.transform.position,cann.transform.position,mascan);
+		sightSauCan = Physics2D.Linecast(staS.transform.position,cannS.transform.position,mascan);
 		if ( sightCan || sightSauCan) {
 			JUMP();
 		}

@@ -134,11 +134,11 @@ public class Orangee : MonoBehaviour {
 		{
 			doubleJump = false;
 		}
-		ground =(bool) Physics2D.OverlapCircle(cekk.transform.position, Gr, las);
+		ground = Physics2D.OverlapCircle(cekk.transform.position, Gr, las);
 		// Either linecast hitting the mascan layer means an obstacle ahead or behind, which
 		// triggers a jump attempt.
-		sightCan =(bool) Physics2D.Linecast(staTrc.transform.position,cann.transform.position,mascan);
-		sightSauCan =(bool) Physics2D.Linecast(staS.transform.position,cannS.transform.position,mascan);
+		sightCan = Physics2D.Linecast(staTrc.transform.position,cann.transform.position,mascan);
+		sightSauCan = Physics2D.Linecast(staS.transform.position,cannS.transform.position,mascan);
         if ( sightCan || sightSauCan) {
 			JUMP();
 		}

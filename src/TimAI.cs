@@ -45,11 +45,6 @@ public class TimAI : MonoBehaviour {
     public static float Mau;
 
     /// <summary>
-    /// No shown code reads this dictionary.
-    /// </summary>
-    private static Dictionary<string, int> ax;
-
-    /// <summary>
     /// Static id of the last shooter to hit this fighter: 1-10 map to colour teams, 100 means the
     /// player's bullets or fire, 0 means none yet.
     /// </summary>

@@ -46,7 +46,6 @@ public class blakc : MonoBehaviour {
     public float hea;
     public int s;
     public GameObject spaw;
-    private static Dictionary<string, int> at;
     // Use this for initialization
     void Start () {
         SoDeath = 0;

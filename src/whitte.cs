@@ -47,7 +47,6 @@ public class whitte : MonoBehaviour {
     public float hea;
     public int s;
     public GameObject spaw;
-    private static Dictionary<string, int> ar;
     // Use this for initialization
     void Start () {
         SoDeath = 0;
